@@ -88,7 +88,7 @@ namespace STXMLBrowser.Tests
 			Open();
 			Assert.Equal("Map", Tree.Nodes[0].Text);
 			Find<RadioButton>("optAIM").PerformClick();
-			Assert.Equal(0, Tree.Nodes.Count);
+			Assert.Empty(Tree.Nodes);
 			Find<RadioButton>("optArm").PerformClick();
 			Assert.Equal("Part", Tree.Nodes[0].Text);
 		}
