@@ -98,8 +98,9 @@ namespace STXMLEditor
 
 		public void LoadData(string fileName)
 		{
-			docData = new XmlDocument();
-			docData.Load(fileName);
+			XmlDocument document = new XmlDocument();
+			document.Load(fileName);
+			docData = document;
 			address = fileName;
 			ShowView();
 			OnDataUpdated();

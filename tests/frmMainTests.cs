@@ -78,6 +78,11 @@ namespace STXMLBrowser.Tests
 			Assert.Equal(new string[] { "Part", "id", "p1", "Name", "Bolt" },
 				new string[] { part.Text, part.Nodes[0].Text, part.Nodes[0].Nodes[0].Text, part.Nodes[1].Text, part.Nodes[1].Nodes[0].Text });
 			Assert.Equal(File.ReadAllText(path), Find<Control>("pgXML").Controls[0].Text);
+			string broken = Path.Combine(folder, "broken.xml");
+			File.WriteAllText(broken, "<STXML><ARM>");
+			Assert.Throws<System.Xml.XmlException>(() => Find<STXMLEditor.CtrlSTXMLEditor>("ctrlSTXML").LoadData(broken));
+			Find<RadioButton>("optMapping").PerformClick();
+			Assert.Equal("Map", Tree.Nodes[0].Text);
 		}
 
 		[Fact]
