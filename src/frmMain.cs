@@ -355,17 +355,17 @@ namespace STXMLBrowser
 		private void ctrlSTXML_DataUpdated(object sender, STXMLEditor.DataUpdatedEventArgs e)
 		{
 			// Update the XML view display...
-			object nul = null;
-			object oObj1 = null;
-			object oObj2 = null;
-			object oObj3 = null;
+			object flags = null;
+			object targetFrameName = null;
+			object postData = null;
+			object headers = null;
 			try
 				{
 				// Update labels and viewer...
 				lblAddress.Text = e.Address;
 				btnSave.Enabled = true;
 				btnSaveAs.Enabled = true;
-				ieXML.Navigate( e.Address, ref nul, ref oObj1, ref oObj2, ref oObj3 );
+				ieXML.Navigate( e.Address, ref flags, ref targetFrameName, ref postData, ref headers );
 				}
 			catch ( Exception e2 )
 				{
